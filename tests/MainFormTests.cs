@@ -96,6 +96,7 @@ namespace fb2Renamer
 			files["no-title.fb2"] = Book("utf-8", author, "");
 			files["broken.fb2"] = "<FictionBook><first-name>Иван</FictionBook>";
 			files["outside.fb2"] = Book("utf-8", author, "<book-title>/../../Чужая</book-title>");
+			files["empty-first-name.fb2"] = Book("utf-8", "<first-name/><last-name>Гомер</last-name>", "<book-title>Илиада</book-title>");
 			files["notes.txt"] = Book("utf-8", author, "<book-title>Заметки</book-title>");
 			foreach(KeyValuePair<string, string> file in files)
 			{
@@ -109,7 +110,7 @@ namespace fb2Renamer
 			Assert.Equal(2, boxes.Count);
 			string[] names = Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName);
 			Array.Sort(names, StringComparer.Ordinal);
-			Assert.Equal(new[] { "broken.fb2", "no-title.fb2", "notes.txt", "outside.fb2", "Петров Иван. Повесть.fb2", "Сидорова Анна. Стихи.fb2" }, names);
+			Assert.Equal(new[] { "broken.fb2", "no-title.fb2", "notes.txt", "outside.fb2", "Гомер . Илиада.fb2", "Петров Иван. Повесть.fb2", "Сидорова Анна. Стихи.fb2" }, names);
 			Directory.Delete(folder, true);
 		}
 
